@@ -142,6 +142,7 @@ public class scriptKarakterCreator : MonoBehaviour
     public void SaveDatas()
     {
         PlayerPrefs.SetInt("firststart", scriptDatas.firststart);
+        PlayerPrefs.SetInt("level", scriptDatas.level);
         PlayerPrefs.SetInt("skincolor", scriptDatas.skincolor);
         PlayerPrefs.SetInt("hair", scriptDatas.hair);
         PlayerPrefs.SetInt("haircolor", scriptDatas.haircolor);

@@ -42,7 +42,6 @@ public class scriptMain : MonoBehaviour
         {
             if (Advertisement.IsReady())
             {
-                // This ShowRewardedAd sets energy to 100 directly and plays no ad.
                 ShowRewardedAd();
             }
         }
@@ -86,7 +85,7 @@ public class scriptMain : MonoBehaviour
 
     public void ShowRewardedAd()
     {
-        scriptDatas.SetEnergy(100);
+        Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = HandleShowResult });
     }
 
     void HandleShowResult(ShowResult result)

@@ -56,9 +56,8 @@ public class script_barber : MonoBehaviour
     {
         if (hair)
         {
-            // Next cycles hair 1..6, but prev wraps to 7, so style 7 can only be reached by going
-            // backwards.
-            if (scriptDatas.hair < 6)
+            // Hair cycles 1..7 in both directions.
+            if (scriptDatas.hair < 7)
             {
                 scriptDatas.hair += 1;
             }
