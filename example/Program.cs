@@ -73,7 +73,7 @@ public static class Host
         if (parts[0] == "wait")
         {
             Time.deltaTime = 0.1f;
-            for (int frame = 0; frame < (int)arguments[0] * 10 && !Application.quitRequested; frame++)
+            for (int frame = 0; frame < (int)arguments[0] * 10; frame++)
             {
                 Send("Update");
                 EndFrame();

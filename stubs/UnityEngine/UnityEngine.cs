@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine, which is a host and not rebuilt here: only the members that the
-// game's scripts and the example host call, doing plain work without a renderer.
+// Stand-in for the Unity engine, its UI and Unity Ads, hosts that are not rebuilt here: only the
+// members that the game's scripts and the example host call, doing plain work without a renderer.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -22,8 +22,14 @@ namespace UnityEngine
         public Vector2 localPosition;
     }
 
+    /// <summary>
+    /// A 2D position.
+    /// </summary>
     public record struct Vector2(float x, float y);
 
+    /// <summary>
+    /// A colour with alpha.
+    /// </summary>
     public record struct Color(float r, float g, float b, float a);
 
     /// <summary>
@@ -47,6 +53,9 @@ namespace UnityEngine
         public string name;
     }
 
+    /// <summary>
+    /// Loads art by its path.
+    /// </summary>
     public static class Resources
     {
         public static T Load<T>(string path) where T : Sprite, new()
@@ -108,6 +117,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// Random numbers; Range(min, max) excludes max.
+    /// </summary>
     public static class Random
     {
         static System.Random random = new System.Random();
@@ -118,11 +130,17 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// The length of the current frame, set by the host.
+    /// </summary>
     public static class Time
     {
         public static float deltaTime;
     }
 
+    /// <summary>
+    /// Prints the game's log.
+    /// </summary>
     public static class Debug
     {
         public static void Log(object message)
@@ -139,17 +157,26 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
+    /// <summary>
+    /// A UI label.
+    /// </summary>
     public class Text : MonoBehaviour
     {
         public string text;
     }
 
+    /// <summary>
+    /// A UI image, white until coloured.
+    /// </summary>
     public class Image : MonoBehaviour
     {
         public Sprite sprite;
         public Color color = new Color(1, 1, 1, 1);
     }
 
+    /// <summary>
+    /// A UI button with its image.
+    /// </summary>
     public class Button : MonoBehaviour
     {
         public Image image = new Image();
@@ -158,8 +185,14 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Advertisements
 {
+    /// <summary>
+    /// How an ad ended.
+    /// </summary>
     public enum ShowResult { Failed, Skipped, Finished }
 
+    /// <summary>
+    /// Where a rewarded ad reports how it ended.
+    /// </summary>
     public class ShowOptions
     {
         public System.Action<ShowResult> resultCallback;
