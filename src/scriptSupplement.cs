@@ -76,7 +76,7 @@ public class scriptSupplement : MonoBehaviour
     {
         // The code only ever sets locked sprites, so a button changes back only when the scene
         // reloads.
-        if (scriptDatas.trainings < 5)
+        if (scriptDatas.trainings < ttalap)
         {
             btn_1.image.sprite = Resources.Load<Sprite>("gfx/supplement/btn1_lck");
             btn_2.image.sprite = Resources.Load<Sprite>("gfx/supplement/btn2_lck");
